@@ -17,9 +17,9 @@ public class TimerUI : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
+		// Once expired the timer stays at 0, so time-up fires on one frame only: one fade, one load.
+		if (timer <= 0.0f) { return; }
 		timer -= Time.deltaTime;
-		// Keeps firing every frame after expiry; TimeUp's flag limits the scene load to once per
-		// expiry.
 		if(timer <= 0.0f) {
 			this.timer = 0.0f;
 			Cat.gameObject.SetActive(false);
