@@ -38,7 +38,7 @@ public class GameTests {
 		Assert.Equal("click", Find("Button").GetComponent<GUITexture>().texture.name);
 		Engine.Frame(false);
 		Assert.Equal("normal", Find("Button").GetComponent<GUITexture>().texture.name);
-		Assert.True(Until("maingame") > 0.97f);
+		Assert.Equal(1f, Until("maingame"), 3);
 		Engine.Run(1.1f);
 		Assert.Equal(0f, Engine.overlay);
 		Application.LoadLevel("Title");
@@ -137,7 +137,7 @@ public class GameTests {
 		Assert.Equal("00", Engine.box);
 		Assert.Null(Find("Launcher"));
 		Assert.NotNull(Find("EndPanel"));
-		Assert.True(Until("Result") > 0.97f);
+		Assert.Equal(1f, Until("Result"), 3);
 		var result = Find("Result");
 		Engine.Run(1f);
 		Assert.Same(result, Find("Result"));
